@@ -1,0 +1,25 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Score : MonoBehaviour
+{
+    public static int scoreAmount ;
+    public static int maxe;
+    public static int Maximum;
+    private Text scoreText;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+        scoreText = GetComponent<Text>();
+        scoreAmount = 0;
+        maxe = 0;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        maxe = scoreAmount;
+        scoreText.text = "Score "+scoreAmount;
+    }
+}
