@@ -23,7 +23,6 @@ menu.lvl2 = new GameObject();
 Send("Start");
 Console.WriteLine("Menu: level 2 button shows " + menu.lvl2.activeSelf);
 menu.selectLvl2();
-Console.WriteLine("Menu: level 2 pressed, chosen scene " + menu.sceneNUM);
 menu.selectLvl1();
 menu.Startgame();
 Console.WriteLine("Menu: start, scene " + SceneManager.GetActiveScene().buildIndex + ", time scale " + Time.timeScale);
@@ -35,9 +34,9 @@ SpriteRenderer sprite = player.AddComponent<SpriteRenderer>();
 Player steering = player.AddComponent<Player>();
 ChangeColor shop = player.AddComponent<ChangeColor>();
 shop.Player = sprite;
-shop.orange = new Color(1f, 0.5f, 0f, 1f);
-shop.blue = new Color(0f, 0f, 1f, 1f);
-shop.purple = new Color(0.5f, 0f, 0.5f, 1f);
+shop.orange = new Color { r = 1f, g = 0.5f, a = 1f };
+shop.blue = new Color { b = 1f, a = 1f };
+shop.purple = new Color { r = 0.5f, b = 0.5f, a = 1f };
 CameraFollow cam = new GameObject().AddComponent<CameraFollow>();
 cam.target = player.transform;
 Loadlvl level = new GameObject().AddComponent<Loadlvl>();
@@ -51,10 +50,8 @@ Text score = Label<Score>();
 Text money = Label<MoneyVivod>();
 Text record = Label<MaximumScor>();
 Text yourScore = Label<Record>();
-GameObject leftWall = new GameObject();
-leftWall.AddComponent<left>();
-GameObject rightWall = new GameObject();
-rightWall.AddComponent<right>();
+left leftWall = new GameObject().AddComponent<left>();
+new GameObject().AddComponent<right>();
 Restarter bottom = new GameObject().AddComponent<Restarter>();
 bottom.Play = new GameObject();
 bottom.Butons = new GameObject();
@@ -78,7 +75,7 @@ steering.RightButtonDown();
 Show("Right button");
 steering.stop();
 Show("Stop button");
-Platform landed = Object.FindObjectsOfType<Platform>().First(p => p.GetComponent<Coin>() != null);
+Coin landed = Object.FindObjectsOfType<Coin>()[0];
 player.transform.position = landed.transform.position;
 landed.gameObject.SendMessage("OnTriggerEnter2D", playerCollider);
 Show("Coin");
@@ -86,7 +83,7 @@ landed.gameObject.SendMessage("OnCollisionEnter2D", new Collision2D { collider =
 Show("Landed on a platform");
 Object.FindObjectsOfType<MoneyColl>()[0].gameObject.SendMessage("OnTriggerEnter2D", playerCollider);
 Show("Chest");
-leftWall.SendMessage("OnTriggerEnter2D", playerCollider);
+leftWall.gameObject.SendMessage("OnTriggerEnter2D", playerCollider);
 Show("Left wall");
 shopButton.ShopBut();
 shop.BlueCol();
@@ -116,8 +113,8 @@ void Show(string step)
     Send("Update");
     Vector3 p = player.transform.position;
     Color c = sprite.color;
-    Console.WriteLine($"{step}: {score.text}, money{money.text}, {record.text}, {yourScore.text}; player at ({p.x:0.#}, {p.y:0.#}) "
-        + $"moving ({body.velocity.x:0.#}, {body.velocity.y:0.#}), shown {player.activeSelf}, colour ({c.r:0.#}, {c.g:0.#}, {c.b:0.#}); "
-        + $"camera at {cam.transform.position.y:0.#}; panels: game over {bottom.Play.activeSelf}, buttons {bottom.Butons.activeSelf}, "
+    Console.WriteLine($"{step}: {score.text}, money{money.text}, {record.text}, {yourScore.text}; player ({p.x:0.#}, {p.y:0.#}) "
+        + $"speed ({body.velocity.x:0.#}, {body.velocity.y:0.#}) shown {player.activeSelf} colour ({c.r:0.#}, {c.g:0.#}, {c.b:0.#}); "
+        + $"camera {cam.transform.position.y:0.#}; game over {bottom.Play.activeSelf}, buttons {bottom.Butons.activeSelf}, "
         + $"shop {shop.shop.activeSelf}; scene {SceneManager.GetActiveScene().buildIndex}");
 }

@@ -6,19 +6,10 @@ namespace UnityEngine.Advertisements
         public static bool isSupported = true;
         static bool initialized;
 
-        public static void Initialize(string gameId, bool testMode)
-        {
-            initialized = true;
-        }
+        public static void Initialize(string gameId, bool testMode) => initialized = true;
 
-        public static bool IsReady()
-        {
-            return initialized;
-        }
+        public static bool IsReady() => initialized;
 
-        public static void Show()
-        {
-            System.Console.WriteLine("Ad shown");
-        }
+        public static void Show() => System.Console.WriteLine("Ad shown");
     }
 }

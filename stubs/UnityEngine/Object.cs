@@ -19,15 +19,9 @@ namespace UnityEngine
             return copy;
         }
 
-        public static void Destroy(Object obj)
-        {
-            GameObject.scene.Remove((GameObject)obj);
-        }
+        public static void Destroy(Object obj) => GameObject.scene.Remove((GameObject)obj);
 
-        public static T[] FindObjectsOfType<T>()
-        {
-            return GameObject.scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<T>()).ToArray();
-        }
+        public static T[] FindObjectsOfType<T>() => GameObject.scene.Where(g => g.activeSelf).SelectMany(g => g.components.OfType<T>()).ToArray();
     }
 
     public class GameObject : Object
@@ -44,10 +38,7 @@ namespace UnityEngine
             scene.Add(this);
         }
 
-        public T AddComponent<T>() where T : Component, new()
-        {
-            return (T)Attach(new T());
-        }
+        public T AddComponent<T>() where T : Component, new() => (T)Attach(new T());
 
         internal Component Attach(Component c)
         {
@@ -56,15 +47,7 @@ namespace UnityEngine
             return c;
         }
 
-        public T GetComponent<T>()
-        {
-            return components.OfType<T>().FirstOrDefault();
-        }
-
-        public void SetActive(bool value)
-        {
-            activeSelf = value;
-        }
+        public void SetActive(bool value) => activeSelf = value;
 
         public void SendMessage(string methodName, object value = null)
         {
@@ -82,10 +65,7 @@ namespace UnityEngine
         public Transform transform => gameObject.transform;
         public string tag => gameObject.tag;
 
-        public T GetComponent<T>()
-        {
-            return gameObject.GetComponent<T>();
-        }
+        public T GetComponent<T>() => gameObject.components.OfType<T>().FirstOrDefault();
     }
 
     public class Transform : Component

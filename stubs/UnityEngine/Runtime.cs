@@ -12,20 +12,11 @@ namespace UnityEngine
             ? File.ReadAllLines(file).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
             : new Dictionary<string, int>();
 
-        public static int GetInt(string key)
-        {
-            return prefs.GetValueOrDefault(key);
-        }
+        public static int GetInt(string key) => prefs.GetValueOrDefault(key);
 
-        public static void SetInt(string key, int value)
-        {
-            prefs[key] = value;
-        }
+        public static void SetInt(string key, int value) => prefs[key] = value;
 
-        public static void Save()
-        {
-            File.WriteAllLines(file, prefs.Select(p => p.Key + "=" + p.Value));
-        }
+        public static void Save() => File.WriteAllLines(file, prefs.Select(p => p.Key + "=" + p.Value));
     }
 
     public static class Time
@@ -43,9 +34,6 @@ namespace UnityEngine
     {
         public static bool isPlaying { get; private set; } = true;
 
-        public static void Quit()
-        {
-            isPlaying = false;
-        }
+        public static void Quit() => isPlaying = false;
     }
 }

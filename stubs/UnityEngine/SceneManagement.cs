@@ -12,10 +12,7 @@ namespace UnityEngine.SceneManagement
     {
         static Scene active;
 
-        public static Scene GetActiveScene()
-        {
-            return active;
-        }
+        public static Scene GetActiveScene() => active;
 
         public static void LoadScene(int sceneBuildIndex)
         {
@@ -23,10 +20,7 @@ namespace UnityEngine.SceneManagement
             active.buildIndex = sceneBuildIndex;
         }
 
-        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex)
-        {
-            return new AsyncOperation(sceneBuildIndex);
-        }
+        public static AsyncOperation LoadSceneAsync(int sceneBuildIndex) => new AsyncOperation { scene = sceneBuildIndex, frame = Time.frameCount };
     }
 }
 
@@ -34,14 +28,8 @@ namespace UnityEngine
 {
     public class AsyncOperation
     {
-        readonly int scene;
-        readonly int frame = Time.frameCount;
+        internal int scene, frame;
         bool loaded;
-
-        internal AsyncOperation(int scene)
-        {
-            this.scene = scene;
-        }
 
         public float progress => isDone ? 1f : 0.9f;
 

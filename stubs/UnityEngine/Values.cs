@@ -32,23 +32,12 @@ namespace UnityEngine
     public struct Color
     {
         public float r, g, b, a;
-
-        public Color(float r, float g, float b, float a)
-        {
-            this.r = r;
-            this.g = g;
-            this.b = b;
-            this.a = a;
-        }
     }
 
     public static class Random
     {
         static readonly System.Random random = new System.Random();
 
-        public static float Range(float a, float b)
-        {
-            return a + (float)random.NextDouble() * (b - a);
-        }
+        public static float Range(float a, float b) => a + (float)random.NextDouble() * (b - a);
     }
 }
