@@ -70,6 +70,7 @@ Input.acceleration = new Vector3(0.5f, 0f, 0f);
 Send("FixedUpdate");
 Show("Tilt right");
 steering.LeftButtonDown();
+Send("FixedUpdate");
 Show("Left button");
 steering.RightButtonDown();
 Show("Right button");

@@ -129,6 +129,7 @@ public class JobTests
         player.SendMessage("FixedUpdate");
         Assert.Equal(new Vector2(5f, 7f), body.velocity);
         steering.LeftButtonDown();
+        player.SendMessage("FixedUpdate");
         Assert.Equal(new Vector2(-10f, 7f), body.velocity);
         steering.RightButtonDown();
         Assert.Equal(new Vector2(10f, 7f), body.velocity);

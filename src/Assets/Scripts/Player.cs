@@ -37,7 +37,7 @@ public class Player : MonoBehaviour
     {
         Vector3 dir = Input.acceleration;
         Vector2 v = rb.velocity;
-        v.x = dir.x * HorizontalSpeed;
+        v.x = speedX != 0 ? speedX : dir.x * HorizontalSpeed;
         rb.velocity = v;
     }
 }
