@@ -5,12 +5,12 @@ public class MainMenu : MonoBehaviour
 {
     public int sceneNUM;
     public GameObject lvl2;
-    public static int LvlMAx;
+    public static int LvlMax;
     public int Lvl;
     private void Start()
     {
-        LvlMAx = PlayerPrefs.GetInt("LvlMax");
-        if (LvlMAx == 0)
+        LvlMax = PlayerPrefs.GetInt("LvlMax");
+        if (LvlMax == 0)
         {
             lvl2.SetActive(false);
         }
@@ -21,7 +21,7 @@ public class MainMenu : MonoBehaviour
     }
     public void selectLvl2()
     {
-        if (LvlMAx>=1)
+        if (LvlMax>=1)
         {
             sceneNUM = 3;
         }
@@ -43,8 +43,8 @@ public class MainMenu : MonoBehaviour
     {
         if (other.tag == "Player")
         {
-            LvlMAx = 1;
-            PlayerPrefs.SetInt("LvlMax", LvlMAx);
+            LvlMax = 1;
+            PlayerPrefs.SetInt("LvlMax", LvlMax);
             PlayerPrefs.Save();
             SceneManager.LoadScene(sceneNUM);
             Time.timeScale = 1f;
