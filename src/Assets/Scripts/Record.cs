@@ -13,6 +13,6 @@ public class Record : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        recordText.text = "Your Score: "+Score.maxe;
+        recordText.text = "Your Score: "+Score.lastScore;
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class Score : MonoBehaviour
 {
     public static int scoreAmount ;
-    public static int maxe;
+    public static int lastScore;
     public static int Maximum;
     private Text scoreText;
     // Start is called before the first frame update
@@ -13,13 +13,13 @@ public class Score : MonoBehaviour
         
         scoreText = GetComponent<Text>();
         scoreAmount = 0;
-        maxe = 0;
+        lastScore = 0;
     }
 
     // Update is called once per frame
     void Update()
     {
-        maxe = scoreAmount;
+        lastScore = scoreAmount;
         scoreText.text = "Score "+scoreAmount;
     }
 }
